@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Energia : MonoBehaviour
+{
+   [NonSerialized]
+   public static bool cas2;
+}
