@@ -373,7 +373,7 @@ public class ToqueInvent : MonoBehaviour
                      Text.text = "Tijeras";
                   }
                }
-               if(raycastHit.collider.gameObject.name == "OK")
+               if(raycastHit.collider.gameObject.name == "OK" && INICIO.Seguro != jf)
                {
                   INICIO.RETARD = false;
                   INICIO.Error2 = false;
@@ -777,7 +777,7 @@ public class ToqueSkin : MonoBehaviour
                                    {
                                        if(raycastHit.collider.gameObject.name == "KO (4)")
                                        {
-                                          INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "6"));
+                                          INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "4"));
                                           ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
                                           return;
                                        }
@@ -793,7 +793,7 @@ public class ToqueSkin : MonoBehaviour
                                             {
                                                 if(raycastHit.collider.gameObject.name == "KO (6)")
                                                 {
-                                                   INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "4"));
+                                                   INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "6"));
                                                    ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
                                                    return;
                                                 }

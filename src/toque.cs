@@ -248,9 +248,9 @@ public class toque : MonoBehaviour
 
 
                         //Objeto Coger FUSE
-                        if (hit.collider.gameObject.name == "FuseCoge")
+                        if (hit.collider.gameObject.name == "FuseCoge" && FirstPersonControl.COLISION.name == "Fuse")
                         {
-                            if (FirstPersonControl.COLISION.name == "Fuse") Genera();
+                            Genera();
                             INICIO.Fuse = 1;
                             Destroy(FirstPersonControl.COLISION);
                         }
@@ -1117,6 +1117,7 @@ public class toque : MonoBehaviour
         INICIO.Medicina3 = 0;
         INICIO.Pala = 0;
         INICIO.Medicina4 = 0;
+        INICIO.Tijeras = 0;
         FirstPersonControl.INs = false;
         INICIO.Habla = false;
         INICIO.Habla2 = false;
