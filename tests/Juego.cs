@@ -36,6 +36,12 @@ public abstract class Juego : IDisposable
          Escena.Orden(orden);
    }
 
+   /// <summary>Drops the item (tag Objeto) into the hand slot.</summary>
+   protected void Mano(string item)
+   {
+      Hacer($"tag {item} Objeto", $"contact {item} Equipo1");
+   }
+
    /// <summary>What the stand-in and the example printed.</summary>
    protected string Visto => salida.ToString();
 
