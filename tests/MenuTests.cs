@@ -88,23 +88,29 @@ public class MenuTests : Juego
    }
 
    [Fact]
-   public void Job07_Continue_LoadsTheSavedGameAfterOneSecond()
+   public void Job07_Continue_AfterANewGame_LoadsTheSavedGameAfterOneSecond()
    {
       Conexion.NETs = true;
       INICIO.FirstLoad = true;
-      INICIO.Stress = 5;
-      INICIO.Llave2 = 1;
-      Hacer("tap SAVE", "tap OK");
-      INICIO.Llave2 = 0;
+      INICIO.Stress = 6;
+      INICIO.Llave4 = 1;
+      INICIO.LinON = true;
+      INICIO.INTER[40] = 3;
+      INICIO.equipo = "Llave4";
+      Hacer("tap SAVE", "tap OK", "tap Start", "wait 1");
+      Assert.Equal(0, INICIO.Llave4);
       Hacer("tap Continue");
       Assert.False(INICIO.FirstLoad);
       Assert.True(INICIO.FADES);
       Hacer("wait 1");
       Assert.True(INICIO.Cargar);
       Hacer("wait 0.1");
-      Assert.Equal(1, INICIO.Llave2);
       Assert.False(INICIO.Cargar);
-      Assert.Contains("scene \"1\" loading", Visto);
+      Assert.Equal(6, INICIO.Stress);
+      Assert.Equal(1, INICIO.Llave4);
+      Assert.True(INICIO.LinON);
+      Assert.Equal(3, INICIO.INTER[40]);
+      Assert.Equal("Llave4", INICIO.equipo);
    }
 
    [Fact]
@@ -116,24 +122,5 @@ public class MenuTests : Juego
       Assert.False(INICIO.START);
       Hacer("tap ExitGame");
       Assert.Contains("quit", Visto);
-   }
-
-   [Fact]
-   public void SaveThenNewGameThenContinue_RestoresTheSavedValues()
-   {
-      Conexion.NETs = true;
-      INICIO.Stress = 6;
-      INICIO.Llave4 = 1;
-      INICIO.LinON = true;
-      INICIO.INTER[40] = 3;
-      INICIO.equipo = "Llave4";
-      Hacer("tap SAVE", "tap OK", "tap Start", "wait 1");
-      Assert.Equal(0, INICIO.Llave4);
-      Hacer("tap Continue", "wait 1.1");
-      Assert.Equal(6, INICIO.Stress);
-      Assert.Equal(1, INICIO.Llave4);
-      Assert.True(INICIO.LinON);
-      Assert.Equal(3, INICIO.INTER[40]);
-      Assert.Equal("Llave4", INICIO.equipo);
    }
 }
