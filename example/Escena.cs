@@ -112,12 +112,15 @@ public static class Escena
       return true;
    }
 
-   /// <summary>The named object, made at a spot of its own the first time a command names it.</summary>
+   /// <summary>
+   /// The named object, made at a spot of its own the first time a command names it, and made
+   /// again once destroyed: a picked-up item named again is the inventory's item of that name.
+   /// </summary>
    public static GameObject Objeto(string nombre)
    {
       if(nombre.Length == 0)
          throw new FormatException();
-      if(!objetos.TryGetValue(nombre, out GameObject go))
+      if(!objetos.TryGetValue(nombre, out GameObject go) || go == null)
       {
          go = Nuevo(nombre, true);
          go.AddComponent<AudioSource>();
