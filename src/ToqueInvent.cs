@@ -54,14 +54,14 @@ public class ToqueInvent : MonoBehaviour
                // skipped.
                if(raycastHit.collider.gameObject.name == "ING")
                {
-                  INICIO.Idioma = true;
+                  INICIO.Idioma = false;
                   return;
                }
                else
                {
                   if(raycastHit.collider.gameObject.name == "ESP")
                   {
-                     INICIO.Idioma= false;
+                     INICIO.Idioma= true;
                      return;
                   }
                   else
@@ -577,7 +577,7 @@ public class ToqueInvent : MonoBehaviour
          {
             if(Arrows != null && Arrows.tag == "Objeto")
             {
-               if(raycastHit.collider.gameObject.tag == "Objeto" || raycastHit.collider.gameObject.tag == "Bandeja")
+               if(raycastHit.collider != null && (raycastHit.collider.gameObject.tag == "Objeto" || raycastHit.collider.gameObject.tag == "Bandeja"))
                {
                   Mov = true;
                   x = raycastHit.point.x;

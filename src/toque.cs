@@ -69,11 +69,11 @@ public class toque : MonoBehaviour
 
                     if (hit.collider.gameObject.name == "ING")
                     {
-                        INICIO.Idioma = true;
+                        INICIO.Idioma = false;
                     }
                     if (hit.collider.gameObject.name == "ESP")
                     {
-                        INICIO.Idioma = false;
+                        INICIO.Idioma = true;
                     }
 
                     if (hit.collider.gameObject.name == "OPT")

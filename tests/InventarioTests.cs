@@ -28,6 +28,8 @@ public class InventarioTests : Juego
       Hacer("tag Llave3 Objeto", "tag Bandeja Bandeja", "place Bandeja 40 30 12", "began Llave3", "moved Bandeja");
       Vector3 sitio = Escena.Objeto("Llave3").transform.position;
       Assert.Equal((40f, 30f, 10f), (sitio.x, sitio.y, sitio.z));
+      Engine.Frame(new Touch { position = new Vector2(-50, -50), phase = TouchPhase.Moved });
+      Assert.DoesNotContain("Exception", Visto);
       Hacer("contact Llave3 Equipo1", "contact Pilas Suma1", "contact Linterna Suma2");
       Assert.Null(INICIO.Suma1);
       Hacer("tag Pilas Objeto", "contact Pilas Suma1", "tag Linterna Objeto", "contact Linterna Suma2", "contact Llave3 Eliminar");

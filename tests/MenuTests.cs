@@ -16,22 +16,23 @@ public class MenuTests : Juego
    [Fact]
    public void Job02_Idioma_InTheMenuAndTheInventory_TextsFollowIt()
    {
-      Hacer("tap ING");
-      Assert.True(INICIO.Idioma);
+      Hacer("tap ESP", "tap ING", "contact Player Palo", "tap PaloCoger");
+      Assert.False(INICIO.Idioma);
+      Assert.Equal("You can not do that in the dark!", INICIO.error);
       INICIO.BtnInvet = true;
       Hacer("tap ESP", "began Trapo");
-      Assert.False(INICIO.Idioma);
-      Assert.Equal("Dirty cloth", Escena.Objeto("Texto").GetComponent<TextMesh>().text);
-      Hacer("tap ING", "began Trapo");
       Assert.True(INICIO.Idioma);
       Assert.Equal("Trapo sucio", Escena.Objeto("Texto").GetComponent<TextMesh>().text);
+      Hacer("tap ING", "began Trapo");
+      Assert.False(INICIO.Idioma);
+      Assert.Equal("Dirty cloth", Escena.Objeto("Texto").GetComponent<TextMesh>().text);
    }
 
    [Fact]
    public void Job03_Options_OnlyLanguageOptionsAndResolutionRespond()
    {
       Conexion.NETs = true;
-      Hacer("tap OPT", "tap ExitGame", "tap Start", "tap ING", "tap HDOn");
+      Hacer("tap OPT", "tap ExitGame", "tap Start", "tap ESP", "tap HDOn");
       Assert.True(INICIO.Opt);
       Assert.DoesNotContain("quit", Visto);
       Assert.False(INICIO.FADES);
