@@ -24,9 +24,8 @@ public class ToqueInvent : MonoBehaviour
 
    public virtual void Update()
    {
-      bool jf = true;
       // Nothing is handled while INICIO.Cargar is set.
-      if(INICIO.Cargar == jf)
+      if(INICIO.Cargar == true)
       {
          return;
       }
@@ -45,7 +44,7 @@ public class ToqueInvent : MonoBehaviour
             {
                // Releasing a touch while a delete is requested arms the confirmation, so the next
                // tap on OK or KO is read as the answer.
-               if(INICIO.Eliminar == jf)
+               if(INICIO.Eliminar == true)
                {
                   INICIO.Seguro= true;
                }
@@ -88,7 +87,7 @@ public class ToqueInvent : MonoBehaviour
             {
                // While an item is being dragged, a new touch start is ignored. Mov is reset on
                // release, which is handled above in the same frame.
-               if(Mov == jf)
+               if(Mov == true)
                {
                   return;
                }
@@ -100,7 +99,7 @@ public class ToqueInvent : MonoBehaviour
                Text.text = string.Empty;
                if(raycastHit.collider.gameObject.name == "Trapo")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Dirty cloth";
                   }
@@ -111,7 +110,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Fuse")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Fuse";
                   }
@@ -122,7 +121,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Placa")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Brick";
                   }
@@ -133,7 +132,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Alcohol")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Poison";
                   }
@@ -144,7 +143,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Llave1")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Rusty key";
                   }
@@ -155,7 +154,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Llave2")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Locker key";
                   }
@@ -166,7 +165,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Llave3")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Door key";
                   }
@@ -177,7 +176,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Llave4")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Golden key";
                   }
@@ -188,7 +187,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Medicina")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Medicine";
                   }
@@ -199,7 +198,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Medicina2")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Medicine";
                   }
@@ -210,7 +209,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Medicina3")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Medicine";
                   }
@@ -221,7 +220,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Pilas")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Battery";
                   }
@@ -232,7 +231,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Linterna")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Flashlight";
                   }
@@ -243,7 +242,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "LinternaBateria")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Charged flashlight";
                   }
@@ -254,7 +253,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Palo")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Lever";
                   }
@@ -265,7 +264,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Garrafa")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Empty jerrycan";
                   }
@@ -276,7 +275,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "GarrafaF")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Jerrycan propane";
                   }
@@ -287,7 +286,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "GarrafaTrapo")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Propane bomb wick";
                   }
@@ -298,7 +297,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Jeringa")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Syringe";
                   }
@@ -309,7 +308,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Carne")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Human meat";
                   }
@@ -320,7 +319,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "JeringaV")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Syringe with poison";
                   }
@@ -331,7 +330,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "CarneV")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Poisoned meat";
                   }
@@ -342,7 +341,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Mechero")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Lighter";
                   }
@@ -353,7 +352,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Book")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Bible";
                   }
@@ -364,7 +363,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "Tijeras")
                {
-                  if(INICIO.Idioma != jf)
+                  if(INICIO.Idioma == false)
                   {
                      Text.text = "Scissors";
                   }
@@ -373,7 +372,7 @@ public class ToqueInvent : MonoBehaviour
                      Text.text = "Tijeras";
                   }
                }
-               if(raycastHit.collider.gameObject.name == "OK" && INICIO.Seguro != jf)
+               if(raycastHit.collider.gameObject.name == "OK" && INICIO.Seguro == false)
                {
                   INICIO.RETARD = false;
                   INICIO.Error2 = false;
@@ -447,7 +446,7 @@ public class ToqueInvent : MonoBehaviour
                      }
                   }
                }
-               if(INICIO.Seguro == jf)
+               if(INICIO.Seguro == true)
                {
                   // KO cancels the delete and drops the selected item back at the touch point.
                   // Only x and y change, so the item keeps its depth.
@@ -534,14 +533,14 @@ public class ToqueInvent : MonoBehaviour
                }
                // A tap on the inventory button while the inventory is open closes it, unless a
                // failed combination error is showing.
-               if(INICIO.BtnInvet == jf && raycastHit.collider.gameObject.name == "BotonInventario" && INICIO.Error3 != jf)
+               if(INICIO.BtnInvet == true && raycastHit.collider.gameObject.name == "BotonInventario" && INICIO.Error3 == false)
                {
                   INICIO.BtnInvet= false;
                   return;
                }
                // Everything below (selecting and clearing the selection) only happens while the
                // inventory is open.
-               if(INICIO.BtnInvet != jf)
+               if(INICIO.BtnInvet == false)
                {
                   return;
                }
@@ -573,7 +572,7 @@ public class ToqueInvent : MonoBehaviour
          // Dragging follows the finger only while no error is shown, no delete confirmation is
          // pending and the inventory is open. It reuses the hit from this frame, so a finger off
          // every collider does not move the item.
-         if(Input.GetTouch(0).phase == TouchPhase.Moved && INICIO.Error3 != jf && INICIO.Seguro != jf && INICIO.BtnInvet == jf)
+         if(Input.GetTouch(0).phase == TouchPhase.Moved && INICIO.Error3 == false && INICIO.Seguro == false && INICIO.BtnInvet == true)
          {
             if(Arrows != null && Arrows.tag == "Objeto")
             {
@@ -643,38 +642,37 @@ public class ToqueSkin : MonoBehaviour
 
    public virtual void Update()
    {
-      bool jf = true;
       // Input here stops while loading, while a failed combination error shows, or while the
       // inventory is open. The inventory has its own handler.
-      if(INICIO.Cargar == jf)
+      if(INICIO.Cargar == true)
       {
          return;
       }
-      if(INICIO.Error3 == jf)
+      if(INICIO.Error3 == true)
       {
          return;
       }
-      if(INICIO.BtnInvet == jf)
+      if(INICIO.BtnInvet == true)
       {
          return;
       }
       // The panels follow the flags every frame. Error2 is only updated when Error is assigned,
       // and then Error2 must be assigned too.
-      if(INICIO.Error == jf && Error != null)
+      if(INICIO.Error == true && Error != null)
       {
          Error.SetActive(true);
       }
       if(Error != null)
       {
-         if(INICIO.Error != jf)
+         if(INICIO.Error == false)
          {
             Error.SetActive(false);
          }
-         if(INICIO.Error2 == jf)
+         if(INICIO.Error2 == true)
          {
             Error2.SetActive(true);
          }
-         if(INICIO.Error2 != jf)
+         if(INICIO.Error2 == false)
          {
             Error2.SetActive(false);
          }
@@ -836,7 +834,7 @@ public class ToqueSkin : MonoBehaviour
                                                                       // Dialing only works while INICIO.Phone is set.
                                                                       // Spers2 clears that flag, so one call is possible
                                                                       // until something sets it again.
-                                                                      if(raycastHit.collider.gameObject.name == "KOs" && INICIO.Phone == jf)
+                                                                      if(raycastHit.collider.gameObject.name == "KOs" && INICIO.Phone == true)
                                                                       {
                                                                          StartCoroutine(Spers2());
                                                                       }
@@ -901,7 +899,7 @@ public class ToqueSkin : MonoBehaviour
                            }
                            // KO clears the prompt and lets the tap carry on, so KO can still hit a
                            // button below in the same frame.
-                           if(INICIO.Seguro2 == jf && raycastHit.collider.gameObject.name == "KO")
+                           if(INICIO.Seguro2 == true && raycastHit.collider.gameObject.name == "KO")
                            {
                               INICIO.RETARD = false;
                               INICIO.Seguro2 = false;
@@ -909,7 +907,7 @@ public class ToqueSkin : MonoBehaviour
                            // OK on the save prompt sets Cont and Salvar to start the save. Seguro2
                            // is cleared first, so the guard below lets the same tap go on to the
                            // general OK branch, which also clears the errors.
-                           if(INICIO.Seguro2 == jf && raycastHit.collider.gameObject.name == "OK")
+                           if(INICIO.Seguro2 == true && raycastHit.collider.gameObject.name == "OK")
                            {
                               INICIO.RETARD = false;
                               INICIO.Cont = true;
@@ -917,7 +915,7 @@ public class ToqueSkin : MonoBehaviour
                               INICIO.Seguro2 = false;
                            }
                            // While the save prompt is open, every other button here is blocked.
-                           if(INICIO.Seguro2 == jf)
+                           if(INICIO.Seguro2 == true)
                            {
                               return;
                            }
@@ -956,7 +954,7 @@ public class ToqueSkin : MonoBehaviour
                               // The inventory opens after sper's 0.1 s delay. Because of the
                               // delay, the inventory handler does not read the opening tap as a
                               // close in the same frame.
-                              if(INICIO.BtnInvet != jf && raycastHit.collider.gameObject.name == "BotonInventario" && INICIO.Stress > 0)
+                              if(INICIO.BtnInvet == false && raycastHit.collider.gameObject.name == "BotonInventario" && INICIO.Stress > 0)
                               {
                                  StartCoroutine(sper());
                               }
@@ -965,13 +963,13 @@ public class ToqueSkin : MonoBehaviour
                                    // The charged flashlight turns on only with at least 1 energy,
                                    // but it turns off at any energy level. The two branches are
                                    // exclusive, so one tap toggles once.
-                                   if(INICIO.LinternaBateria == 1 && raycastHit.collider.gameObject.name == "LinternaBateriaIN" && INICIO.LinON != jf && INICIO.Energy >= 1)
+                                   if(INICIO.LinternaBateria == 1 && raycastHit.collider.gameObject.name == "LinternaBateriaIN" && INICIO.LinON == false && INICIO.Energy >= 1)
                                    {
                                       INICIO.LinON= true;
                                    }
                                    else
                                     {
-                                        if(INICIO.LinternaBateria == 1 && raycastHit.collider.gameObject.name == "LinternaBateriaIN" && INICIO.LinON == jf)
+                                        if(INICIO.LinternaBateria == 1 && raycastHit.collider.gameObject.name == "LinternaBateriaIN" && INICIO.LinON == true)
                                         {
                                            INICIO.LinON= false;
                                         }
@@ -979,7 +977,7 @@ public class ToqueSkin : MonoBehaviour
                                          {
                                              // The Bible only reacts while BookFantasma is set. It
                                              // marks Book as 3, sets INTER[31] to 4 and unequips.
-                                             if(raycastHit.collider.gameObject.name == "Book" && INICIO.BookFantasma == jf)
+                                             if(raycastHit.collider.gameObject.name == "Book" && INICIO.BookFantasma == true)
                                              {
                                                 INICIO.INTER[31] = 4;
                                                 INICIO.Book = 3;
@@ -989,7 +987,7 @@ public class ToqueSkin : MonoBehaviour
                                                 {
                                                    // The rusty key is taken only during the Habla
                                                    // state, which then hands over to Habla2.
-                                                   if(raycastHit.collider.gameObject.name == "Llave1" && INICIO.Habla == jf)
+                                                   if(raycastHit.collider.gameObject.name == "Llave1" && INICIO.Habla == true)
                                                    {
                                                       INICIO.Llave1 = 1;
                                                       INICIO.Habla = false;
@@ -1082,12 +1080,11 @@ public class fade : MonoBehaviour
 
    public virtual void Update()
    {
-      bool jf = true;
-      if(INICIO.FADES == jf)
+      if(INICIO.FADES == true)
       {
          ((Animator) GetComponent(typeof(Animator))).SetInteger("Estados", 2);
       }
-      if(INICIO.FADES != jf)
+      if(INICIO.FADES == false)
       {
          ((Animator) GetComponent(typeof(Animator))).SetInteger("Estados", 1);
       }
