@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class ToqueInvent : MonoBehaviour
@@ -743,7 +742,7 @@ public class ToqueSkin : MonoBehaviour
                      {
                         // Each key appends its digit text to the dialed string, plays its own
                         // click and returns. Every key object needs an AudioSource.
-                        INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "0"));
+                        INICIO.nume += "0";
                         ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
                         return;
                      }
@@ -751,7 +750,7 @@ public class ToqueSkin : MonoBehaviour
                       {
                          if(raycastHit.collider.gameObject.name == "KO (1)")
                          {
-                            INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "1"));
+                            INICIO.nume += "1";
                             ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
                             return;
                          }
@@ -759,7 +758,7 @@ public class ToqueSkin : MonoBehaviour
                           {
                               if(raycastHit.collider.gameObject.name == "KO (2)")
                               {
-                                 INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "2"));
+                                 INICIO.nume += "2";
                                  ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
                                  return;
                               }
@@ -767,7 +766,7 @@ public class ToqueSkin : MonoBehaviour
                                {
                                   if(raycastHit.collider.gameObject.name == "KO (3)")
                                   {
-                                     INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "3"));
+                                     INICIO.nume += "3";
                                      ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
                                      return;
                                   }
@@ -775,7 +774,7 @@ public class ToqueSkin : MonoBehaviour
                                    {
                                        if(raycastHit.collider.gameObject.name == "KO (4)")
                                        {
-                                          INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "4"));
+                                          INICIO.nume += "4";
                                           ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
                                           return;
                                        }
@@ -783,7 +782,7 @@ public class ToqueSkin : MonoBehaviour
                                        {
                                            if(raycastHit.collider.gameObject.name == "KO (5)")
                                            {
-                                              INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "5"));
+                                              INICIO.nume += "5";
                                               ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
                                               return;
                                            }
@@ -791,7 +790,7 @@ public class ToqueSkin : MonoBehaviour
                                             {
                                                 if(raycastHit.collider.gameObject.name == "KO (6)")
                                                 {
-                                                   INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "6"));
+                                                   INICIO.nume += "6";
                                                    ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
                                                    return;
                                                 }
@@ -799,7 +798,7 @@ public class ToqueSkin : MonoBehaviour
                                                  {
                                                      if(raycastHit.collider.gameObject.name == "KO (7)")
                                                      {
-                                                        INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "7"));
+                                                        INICIO.nume += "7";
                                                         ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
                                                         return;
                                                      }
@@ -807,7 +806,7 @@ public class ToqueSkin : MonoBehaviour
                                                       {
                                                           if(raycastHit.collider.gameObject.name == "KO (8)")
                                                           {
-                                                             INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "8"));
+                                                             INICIO.nume += "8";
                                                              ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
                                                              return;
                                                           }
@@ -815,7 +814,7 @@ public class ToqueSkin : MonoBehaviour
                                                           {
                                                               if(raycastHit.collider.gameObject.name == "KO (9)")
                                                               {
-                                                                 INICIO.nume = (RuntimeServices.op_Addition(INICIO.nume, "9"));
+                                                                 INICIO.nume += "9";
                                                                  ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
                                                                  return;
                                                               }
