@@ -600,7 +600,7 @@ public class ToqueInvent : MonoBehaviour
    public virtual IEnumerator Quitar()
    {
       yield return new WaitForSeconds(0.3f);
-      ((Animator) quit.GetComponent(typeof(Animator))).SetInteger("Estados", 0);
+      quit.GetComponent<Animator>().SetInteger("Estados", 0);
       yield return new WaitForSeconds(0.3f);
    }
 
@@ -743,7 +743,7 @@ public class ToqueSkin : MonoBehaviour
                         // Each key appends its digit text to the dialed string, plays its own
                         // click and returns. Every key object needs an AudioSource.
                         INICIO.nume += "0";
-                        ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
+                        raycastHit.collider.gameObject.GetComponent<AudioSource>().Play();
                         return;
                      }
                      else
@@ -751,7 +751,7 @@ public class ToqueSkin : MonoBehaviour
                          if(raycastHit.collider.gameObject.name == "KO (1)")
                          {
                             INICIO.nume += "1";
-                            ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
+                            raycastHit.collider.gameObject.GetComponent<AudioSource>().Play();
                             return;
                          }
                          else
@@ -759,7 +759,7 @@ public class ToqueSkin : MonoBehaviour
                               if(raycastHit.collider.gameObject.name == "KO (2)")
                               {
                                  INICIO.nume += "2";
-                                 ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
+                                 raycastHit.collider.gameObject.GetComponent<AudioSource>().Play();
                                  return;
                               }
                               else
@@ -767,7 +767,7 @@ public class ToqueSkin : MonoBehaviour
                                   if(raycastHit.collider.gameObject.name == "KO (3)")
                                   {
                                      INICIO.nume += "3";
-                                     ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
+                                     raycastHit.collider.gameObject.GetComponent<AudioSource>().Play();
                                      return;
                                   }
                                   else
@@ -775,7 +775,7 @@ public class ToqueSkin : MonoBehaviour
                                        if(raycastHit.collider.gameObject.name == "KO (4)")
                                        {
                                           INICIO.nume += "4";
-                                          ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
+                                          raycastHit.collider.gameObject.GetComponent<AudioSource>().Play();
                                           return;
                                        }
                                       else
@@ -783,7 +783,7 @@ public class ToqueSkin : MonoBehaviour
                                            if(raycastHit.collider.gameObject.name == "KO (5)")
                                            {
                                               INICIO.nume += "5";
-                                              ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
+                                              raycastHit.collider.gameObject.GetComponent<AudioSource>().Play();
                                               return;
                                            }
                                            else
@@ -791,7 +791,7 @@ public class ToqueSkin : MonoBehaviour
                                                 if(raycastHit.collider.gameObject.name == "KO (6)")
                                                 {
                                                    INICIO.nume += "6";
-                                                   ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
+                                                   raycastHit.collider.gameObject.GetComponent<AudioSource>().Play();
                                                    return;
                                                 }
                                                 else
@@ -799,7 +799,7 @@ public class ToqueSkin : MonoBehaviour
                                                      if(raycastHit.collider.gameObject.name == "KO (7)")
                                                      {
                                                         INICIO.nume += "7";
-                                                        ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
+                                                        raycastHit.collider.gameObject.GetComponent<AudioSource>().Play();
                                                         return;
                                                      }
                                                      else
@@ -807,7 +807,7 @@ public class ToqueSkin : MonoBehaviour
                                                           if(raycastHit.collider.gameObject.name == "KO (8)")
                                                           {
                                                              INICIO.nume += "8";
-                                                             ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
+                                                             raycastHit.collider.gameObject.GetComponent<AudioSource>().Play();
                                                              return;
                                                           }
                                                          else
@@ -815,7 +815,7 @@ public class ToqueSkin : MonoBehaviour
                                                               if(raycastHit.collider.gameObject.name == "KO (9)")
                                                               {
                                                                  INICIO.nume += "9";
-                                                                 ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
+                                                                 raycastHit.collider.gameObject.GetComponent<AudioSource>().Play();
                                                                  return;
                                                               }
                                                               else
@@ -825,7 +825,7 @@ public class ToqueSkin : MonoBehaviour
                                                                       // The clear key empties the whole dialed string.
                                                                       // There is no single-digit delete.
                                                                       INICIO.nume = string.Empty;
-                                                                      ((AudioSource) raycastHit.collider.gameObject.GetComponent(typeof(AudioSource))).Play();
+                                                                      raycastHit.collider.gameObject.GetComponent<AudioSource>().Play();
                                                                       return;
                                                                    }
                                                                    else
@@ -1063,7 +1063,7 @@ public class error : MonoBehaviour
 
    public virtual void Update()
    {
-      ((TextMesh) GetComponent(typeof(TextMesh))).text = INICIO.error;
+      GetComponent<TextMesh>().text = INICIO.error;
    }
 
    public virtual void Main()
@@ -1081,11 +1081,11 @@ public class fade : MonoBehaviour
    {
       if(INICIO.FADES == true)
       {
-         ((Animator) GetComponent(typeof(Animator))).SetInteger("Estados", 2);
+         GetComponent<Animator>().SetInteger("Estados", 2);
       }
       if(INICIO.FADES == false)
       {
-         ((Animator) GetComponent(typeof(Animator))).SetInteger("Estados", 1);
+         GetComponent<Animator>().SetInteger("Estados", 1);
       }
    }
 

@@ -1164,7 +1164,7 @@ public class toque : MonoBehaviour
     /// </summary>
     public void Genera()
     {
-         GameObject instantiatedExplosion1 = (GameObject)Instantiate(Objetivo,
+         Instantiate(Objetivo,
                    gameObject.transform.position,
                     rot);
         

@@ -83,8 +83,7 @@ namespace UnityEngine
             return c;
         }
 
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-        public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
         public static GameObject Find(string name) => Engine.world.FirstOrDefault(g => g.active && g.name == name);
 
@@ -101,7 +100,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
 
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
         internal Component CopyFor(GameObject owner)
