@@ -19,14 +19,12 @@ public class LookCam : MonoBehaviour
     {
         transform.LookAt(target);
 
-        int _ = 0;
         Quaternion q = transform.localRotation;
-        q.x = _;
+        q.x = 0;
         transform.localRotation = q;
 
-        _ = 0;
         q = transform.localRotation;
-        q.z = _;
+        q.z = 0;
         transform.localRotation = q;
     }
 }

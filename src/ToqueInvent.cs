@@ -613,15 +613,6 @@ public class ToqueInvent : MonoBehaviour
       INICIO.Suma1 = null;
       INICIO.Suma2 = null;
    }
-
-   public ToqueInvent()
-   {
-      rot = Quaternion.identity;
-   }
-
-   public virtual void Main()
-   {
-   }
 }
 [Serializable]
 public class ToqueSkin : MonoBehaviour
@@ -1044,15 +1035,6 @@ public class ToqueSkin : MonoBehaviour
          INICIO.INTER[31] = 1;
       }
    }
-
-   public ToqueSkin()
-   {
-      rot = Quaternion.identity;
-   }
-
-   public virtual void Main()
-   {
-   }
 }
 [Serializable]
 public class error : MonoBehaviour
@@ -1064,10 +1046,6 @@ public class error : MonoBehaviour
    public virtual void Update()
    {
       GetComponent<TextMesh>().text = INICIO.error;
-   }
-
-   public virtual void Main()
-   {
    }
 }
 [Serializable]
@@ -1087,10 +1065,6 @@ public class fade : MonoBehaviour
       {
          GetComponent<Animator>().SetInteger("Estados", 1);
       }
-   }
-
-   public virtual void Main()
-   {
    }
 }
 [Serializable]
@@ -1116,9 +1090,5 @@ public class musica : MonoBehaviour
          GetComponent<AudioSource>().Play();
          DontDestroyOnLoad(gameObject);
       }
-   }
-
-   public virtual void Main()
-   {
    }
 }
