@@ -6,14 +6,14 @@ using UnityEngine;
 public class ToqueInvent : MonoBehaviour
 {
    private float x;
-   private float z;
+   private float y;
    private int tapCount;
    private float s;
    private bool d= false;
    public bool Mov = false;
    private Quaternion rot= Quaternion.identity;
    public TextMesh Text;
-   private GameObject Arrows;
+   private GameObject Seleccion;
    private GameObject quit;
    private Animator Anix;
 
@@ -454,13 +454,13 @@ public class ToqueInvent : MonoBehaviour
                      INICIO.Seguro = false;
                      INICIO.Eliminar = false;
                      x = raycastHit.point.x;
-                     z = raycastHit.point.y;
-                     Vector3 position = Arrows.transform.position;
+                     y = raycastHit.point.y;
+                     Vector3 position = Seleccion.transform.position;
                      position.x = x;
-                     Arrows.transform.position = position;
-                     Vector3 position2 = Arrows.transform.position;
-                     position2.y = z;
-                     Arrows.transform.position = position2;
+                     Seleccion.transform.position = position;
+                     Vector3 position2 = Seleccion.transform.position;
+                     position2.y = y;
+                     Seleccion.transform.position = position2;
                      return;
                   }
                   else
@@ -469,59 +469,59 @@ public class ToqueInvent : MonoBehaviour
                      {
                         INICIO.Seguro = false;
                         INICIO.RETARD= false;
-                        if(Arrows.name == "Trapo")
+                        if(Seleccion.name == "Trapo")
                         {
                            INICIO.Trapo = 0;
                         }
-                        if(Arrows.name == "Fuse")
+                        if(Seleccion.name == "Fuse")
                         {
                            INICIO.Fuse = 0;
                         }
-                        if(Arrows.name == "Placa")
+                        if(Seleccion.name == "Placa")
                         {
                            INICIO.Placa = 0;
                         }
-                        if(Arrows.name == "Alcohol")
+                        if(Seleccion.name == "Alcohol")
                         {
                            INICIO.Alcohol = 0;
                         }
-                        if(Arrows.name == "Llave1")
+                        if(Seleccion.name == "Llave1")
                         {
                            INICIO.Llave1 = 0;
                         }
-                        if(Arrows.name == "Llave2")
+                        if(Seleccion.name == "Llave2")
                         {
                            INICIO.Llave2 = 0;
                         }
-                        if(Arrows.name == "Llave3")
+                        if(Seleccion.name == "Llave3")
                         {
                            INICIO.Llave3 = 0;
                         }
-                        if(Arrows.name == "Llave4")
+                        if(Seleccion.name == "Llave4")
                         {
                            INICIO.Llave4 = 0;
                         }
-                        if(Arrows.name == "Medicina")
+                        if(Seleccion.name == "Medicina")
                         {
                            INICIO.Medicina = 0;
                         }
-                        if(Arrows.name == "Pilas")
+                        if(Seleccion.name == "Pilas")
                         {
                            INICIO.Pilas = 0;
                         }
-                        if(Arrows.name == "Linterna")
+                        if(Seleccion.name == "Linterna")
                         {
                            INICIO.Linterna = 0;
                         }
-                        if(Arrows.name == "LinternaBateria")
+                        if(Seleccion.name == "LinternaBateria")
                         {
                            INICIO.LinternaBateria = 0;
                         }
-                        if(Arrows.name == "Palo")
+                        if(Seleccion.name == "Palo")
                         {
                            INICIO.Palo = 0;
                         }
-                        if(Arrows.name == "Garrafa")
+                        if(Seleccion.name == "Garrafa")
                         {
                            INICIO.Garrafa = 0;
                         }
@@ -545,7 +545,7 @@ public class ToqueInvent : MonoBehaviour
                }
                if(raycastHit.collider.gameObject.name == "BotonInventario")
                {
-                  Arrows = null;
+                  Seleccion = null;
                   return;
                }
                else
@@ -553,7 +553,7 @@ public class ToqueInvent : MonoBehaviour
                   // A tap on the tray clears the selection, so a later drag moves nothing.
                   if(raycastHit.collider.gameObject.tag == "Bandeja")
                   {
-                     Arrows = null;
+                     Seleccion = null;
                      return;
                   }
                   else
@@ -562,7 +562,7 @@ public class ToqueInvent : MonoBehaviour
                      // previous selection.
                      if(raycastHit.collider.gameObject.tag == "Objeto")
                      {
-                        Arrows = raycastHit.collider.gameObject;
+                        Seleccion = raycastHit.collider.gameObject;
                      }
                   }
                }
@@ -573,20 +573,20 @@ public class ToqueInvent : MonoBehaviour
          // every collider does not move the item.
          if(Input.GetTouch(0).phase == TouchPhase.Moved && INICIO.Error3 == false && INICIO.Seguro == false && INICIO.BtnInvet == true)
          {
-            if(Arrows != null && Arrows.tag == "Objeto")
+            if(Seleccion != null && Seleccion.tag == "Objeto")
             {
                if(raycastHit.collider != null && (raycastHit.collider.gameObject.tag == "Objeto" || raycastHit.collider.gameObject.tag == "Bandeja"))
                {
                   Mov = true;
                   x = raycastHit.point.x;
-                  // z holds the hit point's y coordinate. The item moves in x and y only.
-                  z = raycastHit.point.y;
-                  Vector3 position = Arrows.transform.position;
+                  // The item moves in x and y only.
+                  y = raycastHit.point.y;
+                  Vector3 position = Seleccion.transform.position;
                   position.x = x;
-                  Arrows.transform.position = position;
-                  Vector3 position2 = Arrows.transform.position;
-                  position2.y = z;
-                  Arrows.transform.position = position2;
+                  Seleccion.transform.position = position;
+                  Vector3 position2 = Seleccion.transform.position;
+                  position2.y = y;
+                  Seleccion.transform.position = position2;
                }
             }
          }

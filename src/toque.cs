@@ -18,7 +18,7 @@ public class toque : MonoBehaviour
     float s = 0;
     bool d = false;
     Quaternion rot = Quaternion.identity;
-    GameObject Arrows;
+    GameObject Tocado;
     Animator Anix;
     public GameObject Objetivo;
     
@@ -170,9 +170,9 @@ public class toque : MonoBehaviour
                     }
 
 
-                    // Arrows holds the last object touched, but nothing in this file reads it
+                    // Tocado holds the last object touched, but nothing in this file reads it
                     // again.
-                    Arrows = hit.collider.gameObject;
+                    Tocado = hit.collider.gameObject;
                     
                     //si estoy apuntando a un objeto
                     if (FirstPersonControl.COLISION != null)
