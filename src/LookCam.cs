@@ -21,9 +21,6 @@ public class LookCam : MonoBehaviour
 
         Quaternion q = transform.localRotation;
         q.x = 0;
-        transform.localRotation = q;
-
-        q = transform.localRotation;
         q.z = 0;
         transform.localRotation = q;
     }

@@ -457,10 +457,8 @@ public class ToqueInvent : MonoBehaviour
                      y = raycastHit.point.y;
                      Vector3 position = Seleccion.transform.position;
                      position.x = x;
+                     position.y = y;
                      Seleccion.transform.position = position;
-                     Vector3 position2 = Seleccion.transform.position;
-                     position2.y = y;
-                     Seleccion.transform.position = position2;
                      return;
                   }
                   else
@@ -583,10 +581,8 @@ public class ToqueInvent : MonoBehaviour
                   y = raycastHit.point.y;
                   Vector3 position = Seleccion.transform.position;
                   position.x = x;
+                  position.y = y;
                   Seleccion.transform.position = position;
-                  Vector3 position2 = Seleccion.transform.position;
-                  position2.y = y;
-                  Seleccion.transform.position = position2;
                }
             }
          }
