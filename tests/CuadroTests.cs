@@ -7,7 +7,7 @@ using Xunit;
 public class CuadroTests : Juego
 {
    [Fact]
-   public void Job30_Error_ShowsTheMessage()
+   public void Error_ShowsTheMessage()
    {
       INICIO.error = "Need a fuse!";
       Hacer("wait 0.1");
@@ -15,7 +15,7 @@ public class CuadroTests : Juego
    }
 
    [Fact]
-   public void Job31_Fade_FollowsFades()
+   public void Fade_FollowsFades()
    {
       Animator animador = Escena.Objeto("Fundido").GetComponent<Animator>();
       Assert.Equal(1, animador.GetInteger("Estados"));
@@ -25,7 +25,7 @@ public class CuadroTests : Juego
    }
 
    [Fact]
-   public void Job32_Musica_PlaysOnceAndSurvivesSceneLoads()
+   public void Musica_PlaysOnceAndSurvivesSceneLoads()
    {
       Conexion.NETs = true;
       Hacer("tap Start", "wait 1.5");
@@ -34,7 +34,7 @@ public class CuadroTests : Juego
    }
 
    [Fact]
-   public void Job33_LookCam_TurnsTowardVisionAboutTheVerticalOnly()
+   public void LookCam_TurnsTowardVisionAboutTheVerticalOnly()
    {
       Hacer("place VISION -4 7 4", "wait 0.1");
       Quaternion q = Escena.Objeto("Mirada").transform.localRotation;
@@ -43,7 +43,7 @@ public class CuadroTests : Juego
    }
 
    [Fact]
-   public void Job34_Placa_ShowsDlWhileSlot18Is1()
+   public void Placa_ShowsDlWhileSlot18Is1()
    {
       GameObject dl = Escena.Objeto("dl");
       Assert.False(dl.activeSelf);

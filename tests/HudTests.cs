@@ -5,7 +5,7 @@ using Xunit;
 public class HudTests : Juego
 {
    [Fact]
-   public void Job19_Panels_FollowTheirFlags_OkClearsThem()
+   public void Panels_FollowTheirFlags_OkClearsThem()
    {
       INICIO.Error = true;
       INICIO.Error2 = true;
@@ -22,7 +22,7 @@ public class HudTests : Juego
    }
 
    [Fact]
-   public void Job20_Exit_LoadsTheMenu_StoreButtonsOpenTheirPages()
+   public void Exit_LoadsTheMenu_StoreButtonsOpenTheirPages()
    {
       Hacer("tap Exit", "tap OKd", "tap CW", "tap PG", "tap AF");
       Assert.Contains("scene \"Menu\" loading", Visto);
@@ -31,7 +31,7 @@ public class HudTests : Juego
    }
 
    [Fact]
-   public void Job21_OKs_AdvancesTheFirstWaitingSlot()
+   public void OKs_AdvancesTheFirstWaitingSlot()
    {
       INICIO.INTER[22] = 1;
       INICIO.INTER[24] = 1;
@@ -40,7 +40,7 @@ public class HudTests : Juego
    }
 
    [Fact]
-   public void Job22_Keypad_EachKeyItsDigit_7419CallsThrough()
+   public void Keypad_EachKeyItsDigit_7419CallsThrough()
    {
       Hacer("tap phone", "tap KO (6)");
       Assert.Equal("6", INICIO.nume);
@@ -55,7 +55,7 @@ public class HudTests : Juego
    }
 
    [Fact]
-   public void Job23_Medicine_RaisesStressUpTo9()
+   public void Medicine_RaisesStressUpTo9()
    {
       INICIO.Medicina2 = 1;
       INICIO.Stress = 10;
@@ -71,7 +71,7 @@ public class HudTests : Juego
    }
 
    [Fact]
-   public void Job24_Save_AsksThenSaves_KoCancels()
+   public void Save_AsksThenSaves_KoCancels()
    {
       INICIO.Stress = 3;
       INICIO.Llave5 = 1;
@@ -99,7 +99,7 @@ public class HudTests : Juego
    }
 
    [Fact]
-   public void Job25_Load_RestoresTheSavedGame()
+   public void Load_RestoresTheSavedGame()
    {
       INICIO.Stress = 3;
       INICIO.Llave3 = 1;
@@ -113,7 +113,7 @@ public class HudTests : Juego
    }
 
    [Fact]
-   public void Job26_StoreAndBaja()
+   public void StoreAndBaja()
    {
       Hacer("tap Store", "tap BAJA");
       Assert.True(INICIO.BUY && INICIO.BAJA);
@@ -122,7 +122,7 @@ public class HudTests : Juego
    }
 
    [Fact]
-   public void Job27_BotonInventario_OpensAfterATenthOfASecond()
+   public void BotonInventario_OpensAfterATenthOfASecond()
    {
       Hacer("began BotonInventario");
       Assert.False(INICIO.BtnInvet);
@@ -136,7 +136,7 @@ public class HudTests : Juego
    }
 
    [Fact]
-   public void Job28_Flashlight_OnWithEnergyOffAlways()
+   public void Flashlight_OnWithEnergyOffAlways()
    {
       INICIO.LinternaBateria = 1;
       Hacer("tap LinternaBateriaIN");
@@ -150,7 +150,7 @@ public class HudTests : Juego
    }
 
    [Fact]
-   public void Job29_BookAndRustyKey()
+   public void BookAndRustyKey()
    {
       Hacer("tap Book", "tap Llave1");
       Assert.Equal((0, 0), (INICIO.Book, INICIO.Llave1));

@@ -11,7 +11,7 @@ public class InventarioTests : Juego
    }
 
    [Fact]
-   public void Job14_TouchAnItem_ShowsItsNameInTheChosenLanguage()
+   public void TouchAnItem_ShowsItsNameInTheChosenLanguage()
    {
       Hacer("began Llave4");
       Assert.Equal("Golden key", Etiqueta);
@@ -23,7 +23,7 @@ public class InventarioTests : Juego
    }
 
    [Fact]
-   public void Job15_Drag_FollowsTheFingerAndFillsTheSlots()
+   public void Drag_FollowsTheFingerAndFillsTheSlots()
    {
       Hacer("tag Llave3 Objeto", "tag Bandeja Bandeja", "place Bandeja 40 30 12", "began Llave3", "moved Bandeja");
       Vector3 sitio = Escena.Objeto("Llave3").transform.position;
@@ -43,7 +43,7 @@ public class InventarioTests : Juego
    }
 
    [Fact]
-   public void Job16_Mix_CombinesTheRightPairs()
+   public void Mix_CombinesTheRightPairs()
    {
       Escena.Objeto("Mix").GetComponent<Animator>().SetInteger("Estados", 1);
       Hacer("tag Pilas Objeto", "tag Linterna Objeto", "contact Linterna Suma1", "contact Pilas Suma2", "tap Mix");
@@ -78,7 +78,7 @@ public class InventarioTests : Juego
    }
 
    [Fact]
-   public void Job17_Delete_OkEmptiesTheItemInTheBin_KoPutsItBack()
+   public void Delete_OkEmptiesTheItemInTheBin_KoPutsItBack()
    {
       INICIO.Palo = 1;
       INICIO.Garrafa = 1;
@@ -95,7 +95,7 @@ public class InventarioTests : Juego
    }
 
    [Fact]
-   public void Job18_BotonInventario_Closes_TheTrayClearsTheSelection()
+   public void BotonInventario_Closes_TheTrayClearsTheSelection()
    {
       Vector3 antes = Escena.Objeto("Llave1").transform.position;
       Hacer("tag Llave1 Objeto", "tag Bandeja Bandeja", "began Llave1", "ended Llave1", "began Bandeja", "moved Bandeja");

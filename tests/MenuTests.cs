@@ -4,7 +4,7 @@ using Xunit;
 public class MenuTests : Juego
 {
    [Fact]
-   public void Job01_Conect_ChecksTheNetworkAgain()
+   public void Conect_ChecksTheNetworkAgain()
    {
       bool red = Application.internetReachability != NetworkReachability.NotReachable;
       Conexion.NETs = !red;
@@ -14,7 +14,7 @@ public class MenuTests : Juego
    }
 
    [Fact]
-   public void Job02_Idioma_InTheMenuAndTheInventory_TextsFollowIt()
+   public void Idioma_InTheMenuAndTheInventory_TextsFollowIt()
    {
       Hacer("tap ESP", "tap ING", "contact Player Palo", "tap PaloCoger");
       Assert.False(INICIO.Idioma);
@@ -29,7 +29,7 @@ public class MenuTests : Juego
    }
 
    [Fact]
-   public void Job03_Options_OnlyLanguageOptionsAndResolutionRespond()
+   public void Options_OnlyLanguageOptionsAndResolutionRespond()
    {
       Conexion.NETs = true;
       Hacer("tap OPT", "tap ExitGame", "tap Start", "tap ESP", "tap HDOn");
@@ -44,7 +44,7 @@ public class MenuTests : Juego
    }
 
    [Fact]
-   public void Job04_HD_HalvesAndRestoresTheScreen_AlsoInTheInventory()
+   public void HD_HalvesAndRestoresTheScreen_AlsoInTheInventory()
    {
       Hacer("tap HDOn");
       Assert.Equal((960, 540), (Screen.width, Screen.height));
@@ -59,14 +59,14 @@ public class MenuTests : Juego
    }
 
    [Fact]
-   public void Job05_ExitGame_Quits()
+   public void ExitGame_Quits()
    {
       Hacer("tap ExitGame");
       Assert.Contains("quit", Visto);
    }
 
    [Fact]
-   public void Job06_Start_ResetsTheGameAfterOneSecondAndLoadsScene1()
+   public void Start_ResetsTheGameAfterOneSecondAndLoadsScene1()
    {
       Conexion.NETs = true;
       INICIO.Llave1 = 1;
@@ -89,7 +89,7 @@ public class MenuTests : Juego
    }
 
    [Fact]
-   public void Job07_Continue_AfterANewGame_LoadsTheSavedGameAfterOneSecond()
+   public void Continue_AfterANewGame_LoadsTheSavedGameAfterOneSecond()
    {
       Conexion.NETs = true;
       INICIO.FirstLoad = true;

@@ -4,14 +4,14 @@ using Xunit;
 public class MundoTests : Juego
 {
    [Fact]
-   public void Job08_Phone_AllowsDialling()
+   public void Phone_AllowsDialling()
    {
       Hacer("tap phone");
       Assert.True(INICIO.Phone);
    }
 
    [Fact]
-   public void Job09_Farmer_TalksAndTakesTheBible()
+   public void Farmer_TalksAndTakesTheBible()
    {
       Hacer("tap Farmer");
       Assert.True(INICIO.Habla);
@@ -26,7 +26,7 @@ public class MundoTests : Juego
    }
 
    [Fact]
-   public void Job10_PickUp_SpawnsTheEffectTakesTheItemAndDestroysIt()
+   public void PickUp_SpawnsTheEffectTakesTheItemAndDestroysIt()
    {
       Hacer("contact Player Tijeras", "tap TijerasCoger");
       Assert.Equal(1, INICIO.Tijeras);
@@ -39,7 +39,7 @@ public class MundoTests : Juego
    }
 
    [Fact]
-   public void Job10_PickUpInTheDark_ShowsTheMessageInTheChosenLanguageAndTakesNothing()
+   public void PickUpInTheDark_ShowsTheMessageInTheChosenLanguageAndTakesNothing()
    {
       Hacer("contact Player Palo", "tap PaloCoger");
       Assert.Equal("You can not do that in the dark!", INICIO.error);
@@ -63,7 +63,7 @@ public class MundoTests : Juego
    }
 
    [Fact]
-   public void Job11_UseTheItemInHand()
+   public void UseTheItemInHand()
    {
       INICIO.LinON = true;
       Hacer("tag Caja NoFuse", "contact Player Caja", "tap Caja");
@@ -107,7 +107,7 @@ public class MundoTests : Juego
    }
 
    [Fact]
-   public void Job12_Lift_NeedsTheFittedFuse()
+   public void Lift_NeedsTheFittedFuse()
    {
       Hacer("tag Ascensor AscensorOK", "contact Player Ascensor", "tap BotonAscensor");
       Assert.True(INICIO.Error2);
@@ -120,7 +120,7 @@ public class MundoTests : Juego
    }
 
    [Fact]
-   public void Job13_RoomFixtures()
+   public void RoomFixtures()
    {
       INICIO.LinON = true;
       Hacer("fixture Sala 5", "contact Player Sala");
@@ -158,7 +158,7 @@ public class MundoTests : Juego
    }
 
    [Fact]
-   public void Job13_FixtureInTheDark_ShowsTheMessageAndFitsNothing()
+   public void FixtureInTheDark_ShowsTheMessageAndFitsNothing()
    {
       Mano("Fuse");
       Hacer("fixture Caja 7", "tag Caja Ascensor", "contact Player Caja", "tap Picaporte");
